@@ -7,7 +7,7 @@ namespace DesEncryption
 {
     public class DesEncryption
     {
-        private static byte[] DESKey = Encoding.UTF8.GetBytes("CHANGEME"); // 密钥必须是8个字节
+        private static byte[] DESKey = Encoding.UTF8.GetBytes(Environment.GetEnvironmentVariable("DES_KEY") ?? "CHANGEME"); // 密钥必须是8个字节
 
         public static string Encrypt(string plainText)
         {
