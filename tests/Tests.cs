@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Runtime.Loader;
 using System.Security.Cryptography;
 using Xunit;
@@ -12,7 +13,7 @@ namespace DesEncryption
         {
             Assert.Equal("mofovhEc7rFEN3OUtEcdnA==", DesEncryption.Encrypt("Hello, 世界"));
             Environment.SetEnvironmentVariable("DES_KEY", "12345678");
-            var copy = new AssemblyLoadContext(null, true).LoadFromAssemblyPath(typeof(DesEncryption).Assembly.Location);
+            Assembly copy = new AssemblyLoadContext(null, true).LoadFromAssemblyPath(typeof(DesEncryption).Assembly.Location);
             object encrypted = copy.GetType("DesEncryption.DesEncryption").GetMethod("Encrypt").Invoke(null, new object[] { "Hello, 世界" });
             Environment.SetEnvironmentVariable("DES_KEY", null);
             Assert.Equal("fh5B6V0oH2k6Qg5aQzwlIQ==", encrypted);
